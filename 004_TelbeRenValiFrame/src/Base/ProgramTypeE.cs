@@ -1,0 +1,7 @@
+namespace TelbeRen.ValiFrame.Base
+{
+    public enum ProgramTypeE
+    {
+        Standard
+    }
+}

@@ -1,0 +1,12 @@
+namespace TelbeRen.ValiFrame.Base
+{
+    public class VFVersion
+    {
+        public VFVersion(string versionString)
+        {
+            VersionString = versionString;
+        }
+
+        public string VersionString { get; }
+    }
+}

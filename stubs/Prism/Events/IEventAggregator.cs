@@ -1,0 +1,9 @@
+// Stand-in for Prism (not served here): only what this project calls.
+namespace Prism.Events
+{
+    /// <summary>Hands out one shared instance of each event type.</summary>
+    public interface IEventAggregator
+    {
+        TEventType GetEvent<TEventType>() where TEventType : EventBase, new();
+    }
+}
