@@ -63,7 +63,7 @@ namespace TelbeRen.FrameGeneratorWpfBase
             // service.
             base.OnInitialized();
             InitLogFileWriter();
-            VFFeatureManager.Instance.ShowLicenseSelectionDialogIfNecessary();
+            if (!VFFeatureManager.Instance.ShowLicenseSelectionDialogIfNecessary()) Shutdown();
         }
 
         protected override Window CreateShell()

@@ -1,0 +1,12 @@
+namespace TelbeRen.ValiFrame.Base.UserInteraction
+{
+    /// <summary>
+    /// The icon a message shows.
+    /// </summary>
+    public enum IconE
+    {
+        Information,
+        Warning,
+        Error
+    }
+}
