@@ -152,7 +152,7 @@ namespace TelbeRen.WpfUtilities
 
         public void CompleteProgress()
         {
-            ActOnProgressBar(m_ProgressBarViewModel.CompleteProgress);
+            ActOnProgressBar(() => m_ProgressBarViewModel.CompleteProgress());
             m_WorstCaseSeverity = VFLogSeverityE.Info;
         }
 

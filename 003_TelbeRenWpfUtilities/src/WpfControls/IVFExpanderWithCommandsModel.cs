@@ -1,5 +1,6 @@
 using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Base.Interfaces;
+using VFGroupContainer = TelbeRen.ValiFrame.Base.VFGroupContainer;
 using Prism.Commands;
 using Prism.Mvvm;
 

@@ -141,7 +141,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
                     // The comparison is strict, so the match at the cursor counts as the current
                     // one and is skipped. Example: with matches at 3, 10 and 20 and the cursor at
                     // 10, Next goes to 20, index 3.
-                    if (foundMatch.Index > CursorPosition)
+                    // With no current match (a new search) a match at the cursor is the next one.
+                    if (CurrentIndex == 0 ? foundMatch.Index >= CursorPosition : foundMatch.Index > CursorPosition)
                     {
                         UpdateResult(foundMatch, foundIndex + 1);
                         return CurrentIndex;

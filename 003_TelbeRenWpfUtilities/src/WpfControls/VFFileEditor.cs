@@ -88,8 +88,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
         protected virtual void SaveAction()
         {
-            // Save writes to the current Value; if Value is a bare file name, the path is relative
-            // to the working directory, not DefaultDirectory.
+            // Save writes to the current Value; a bare file name lies in DefaultDirectory, as when
+            // loading.
             WriteFile(Value); //override stored file name
         }
 
@@ -269,7 +269,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         {
             try
             {
-                using (StreamWriter sw = new StreamWriter(fileName, false))
+                using (StreamWriter sw = new StreamWriter(fileName == Path.GetFileName(fileName) ? Path.Combine(DefaultDirectory, fileName) : fileName, false))
                 {
                     // WriteLine appends a newline, so each save adds a line ending after the text.
                     sw.WriteLine(Text);

@@ -89,7 +89,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
             if (VFFilePath.IsSavePath)
                 fileName = HelperToolkit.GetFileName<System.Windows.Forms.SaveFileDialog>(VFFilePath.DefaultDirectory, VFFilePath.Filter);
             else if(VFFilePath.AllowMultiSelect)
-                fileName = string.Join("\n", HelperToolkit.GetFileNameMultiselect(VFFilePath.DefaultDirectory, VFFilePath.Filter));
+                fileName = HelperToolkit.GetFileNameMultiselect(VFFilePath.DefaultDirectory, VFFilePath.Filter) is string[] fileNames ? string.Join("\n", fileNames) : null;
             else
                 fileName = HelperToolkit.GetFileName<System.Windows.Forms.OpenFileDialog>(VFFilePath.DefaultDirectory, VFFilePath.Filter);
 

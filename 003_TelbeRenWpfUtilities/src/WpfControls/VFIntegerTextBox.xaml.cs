@@ -1,5 +1,4 @@
 using TelbeRen.ValiFrame.Base;
-using TelbeRen.WpfUtilities.ViewModelUtilities;
 using System;
 using System.Windows;
 using System.Windows.Controls;
