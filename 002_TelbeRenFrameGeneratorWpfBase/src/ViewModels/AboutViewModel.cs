@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using TelbeRen.ValiFrame.Base;
-using TelbeRen.ValiFrame.Base.FileProcessing;
-using TelbeRen.ValiFrame.Base.Parameters;
 using TelbeRen.ValiFrame.Base.UserInteraction;
 using Prism.Commands;
 using Prism.Mvvm;
