@@ -13,6 +13,7 @@ using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Base.UserInteraction;
 using TelbeRen.ValiFrame.Logging;
 using TelbeRen.ValiFrame.UserInterface;
+using TelbeRen.FrameGeneratorWpfBase.General;
 using TelbeRen.FrameGeneratorWpfBase.General.MessageBox;
 using TelbeRen.FrameGeneratorWpfBase.ViewModels;
 using TelbeRen.WpfUtilities.Services;
@@ -63,6 +64,7 @@ namespace TelbeRen.FrameGeneratorWpfBase
             // service.
             base.OnInitialized();
             InitLogFileWriter();
+            Container.Resolve<ConnectionController>();
             if (!VFFeatureManager.Instance.ShowLicenseSelectionDialogIfNecessary()) Shutdown();
         }
 
@@ -71,6 +73,7 @@ namespace TelbeRen.FrameGeneratorWpfBase
             // Culture is forced to invariant before any window is resolved, so parsing and
             // formatting of numbers and dates do not depend on the machine's regional settings.
             SetInvariantCulture();
+            ShowSplash();
             m_LaunchWindow = Container.Resolve<LaunchWindow>();
             return m_LaunchWindow;
         }
@@ -96,6 +99,9 @@ namespace TelbeRen.FrameGeneratorWpfBase
             containerRegistry.RegisterSingleton<ProgressBarViewModel>();
             containerRegistry.RegisterSingleton<IProgressBar, ProgressBarViewModel>();
             containerRegistry.RegisterSingleton<ILoggerProgressBar, VFLoggerProgressBar>();
+            containerRegistry.RegisterSingleton<IApplicationCommands, ApplicationCommands>();
+            containerRegistry.RegisterSingleton<ConnectionController>();
+            containerRegistry.RegisterForNavigation<ConnectionSetupView>();
 
             // Derived applications register their own types after the shared ones, so their
             // registrations are added last.

@@ -1,5 +1,7 @@
+using System.Windows;
 using System.Windows.Controls;
 using Prism.Regions;
+using TelbeRen.FrameGeneratorWpfBase.ViewModels;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -11,6 +13,11 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
         public ConnectionSetupView(IRegionManager regionManager)
         {
             InitializeComponent();
+        }
+
+        private void ConnectionSetupView_Loaded(object sender, RoutedEventArgs e)
+        {
+            ((ConnectionSetupViewModel)DataContext).LoadedCommand.Execute();
         }
     }
 }

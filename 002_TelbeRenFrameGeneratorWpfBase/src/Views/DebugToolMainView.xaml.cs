@@ -8,6 +8,8 @@ using TelbeRen.FrameGeneratorWpfBase.Avalon;
 using TelbeRen.FrameGeneratorWpfBase.Avalon.Events;
 using TelbeRen.FrameGeneratorWpfBase.Avalon.Interfaces;
 using Xceed.Wpf.AvalonDock.Layout.Serialization;
+using TelbeRen.WpfUtilities.Services;
+using TelbeRen.WpfUtilities.Toolkit;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -16,11 +18,57 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     /// </summary>
     public partial class DebugToolMainView
     {
+        private const string LayoutFilter = "Layout files (*.xml)|*.xml";
+
+        /// <summary>
+        /// The layout the view started with, which Reset layout brings back.
+        /// </summary>
+        private string m_InitialLayout;
+
         public DebugToolMainView()
         {
             InitializeComponent();
             InitLayoutManagement();
+            Loaded += (sender, e) => m_InitialLayout = m_InitialLayout ?? PublishSaveLayout();
         }
+
+        private static string PublishSaveLayout()
+        {
+            var saveLayoutEventArgs = new SaveLayoutEventArgs();
+            SynchronousEvent<SaveLayoutEventArgs>.Instance.Publish(saveLayoutEventArgs);
+            return saveLayoutEventArgs.XmlLayout;
+        }
+
+        private void SaveLayoutButton_Click(object sender, RoutedEventArgs e)
+        {
+            string fileName = HelperToolkit.GetFileName<System.Windows.Forms.SaveFileDialog>(null, LayoutFilter);
+            if (fileName != null)
+            {
+                File.WriteAllText(fileName, PublishSaveLayout());
+            }
+        }
+
+        private void LoadLayoutButton_Click(object sender, RoutedEventArgs e)
+        {
+            string fileName = HelperToolkit.GetFileName<System.Windows.Forms.OpenFileDialog>(null, LayoutFilter);
+            if (fileName != null)
+            {
+                LoadLayoutEvent.Instance.Publish(File.ReadAllText(fileName));
+            }
+        }
+
+        private void ResetLayoutButton_Click(object sender, RoutedEventArgs e)
+        {
+            LoadLayoutEvent.Instance.Publish(m_InitialLayout);
+        }
+
+        private void SaveButton_Click(object sender, RoutedEventArgs e) => (DataContext as IApplicationControl)?.Save();
+
+        private void LoadButton_Click(object sender, RoutedEventArgs e) => (DataContext as IApplicationControl)?.Load();
+
+        private void ResetButton_Click(object sender, RoutedEventArgs e) => (DataContext as IApplicationControl)?.Reset();
+
+        private void ApplyButton_Click(object sender, RoutedEventArgs e) => (DataContext as IApplicationControl)?.Apply();
 
         private void InitLayoutManagement()
         {

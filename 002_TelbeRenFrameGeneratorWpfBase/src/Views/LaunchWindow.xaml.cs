@@ -7,6 +7,9 @@ using TelbeRen.WpfUtilities.Toolkit;
 using System;
 using System.Linq;
 using TelbeRen.FrameGeneratorWpfBase.General.MessageBox;
+using TelbeRen.FrameGeneratorWpfBase.Events;
+using Prism.Events;
+using Prism.Regions;
 
 namespace TelbeRen.FrameGeneratorWpfBase.Views
 {
@@ -15,13 +18,15 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
     /// </summary>
     public partial class LaunchWindow
     {
+        private const string MainRegion = "MainRegion";
         private readonly IMessageStripAggregator MessageStripAggregator;
+        private readonly IRegionManager m_RegionManager;
 
         /// <summary>
         /// Although the parameter is optional, a null aggregator throws at RegisterAction, so the
         /// container must supply one.
         /// </summary>
-        public LaunchWindow(IMessageStripAggregator messageStripAggregator = null)
+        public LaunchWindow(IMessageStripAggregator messageStripAggregator = null, IRegionManager regionManager = null, IEventAggregator eventAggregator = null)
         {
             InitializeComponent();
             // Limiting the size to the primary screen's maximized area stops a maximized window
@@ -31,6 +36,29 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
 
             MessageStripAggregator = messageStripAggregator;
             MessageStripAggregator.RegisterAction(MessageStripAction.Close, Close);
+            m_RegionManager = regionManager;
+            // The bottom bar's collapse/expand shows or hides the log; null counts as shown.
+            eventAggregator.GetEvent<CollapseExpandLogEvent>().Subscribe(expanded =>
+                LogView.Visibility = expanded == false ? Visibility.Collapsed : Visibility.Visible);
+        }
+
+        private void ConnectDisconnectButton_Checked(object sender, RoutedEventArgs e)
+        {
+            m_RegionManager.RequestNavigate(MainRegion, nameof(ConnectionSetupView));
+        }
+
+        /// <summary>
+        /// The derived application registers its signal generation view for navigation under
+        /// this name.
+        /// </summary>
+        private void SignalGenerationButton_Checked(object sender, RoutedEventArgs e)
+        {
+            m_RegionManager.RequestNavigate(MainRegion, "SignalGenerationView");
+        }
+
+        private void AboutButton_Click(object sender, RoutedEventArgs e)
+        {
+            new AboutView { Owner = this }.ShowDialog();
         }
 
         private void Maximize(object sender, RoutedEventArgs e)
@@ -66,6 +94,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             CheckWindowVisibility();
+            // The application starts on the connection page.
+            ConnectDisconnectButton.IsChecked = true;
         }
 
         private void CheckWindowVisibility()

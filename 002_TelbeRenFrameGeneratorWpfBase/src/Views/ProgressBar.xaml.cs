@@ -6,7 +6,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views {
     /// </summary>
     public partial class ProgressBar: UserControl {
         /// <summary>
-        /// Only loads the XAML; the bar has no binding, so its value must be set through pbStatus.
+        /// Only loads the XAML; pbStatus binds to ProgressBarViewModel, which the view gets through
+        /// AutoWireViewModel.
         /// </summary>
         public ProgressBar() {
             InitializeComponent();

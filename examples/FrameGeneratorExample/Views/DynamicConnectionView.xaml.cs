@@ -1,0 +1,10 @@
+namespace FrameGeneratorExample.Views
+{
+    public partial class DynamicConnectionView
+    {
+        public DynamicConnectionView()
+        {
+            InitializeComponent();
+        }
+    }
+}
