@@ -1,46 +1,24 @@
 using System;
-using System.Globalization;
 
 namespace TelbeRen.ValiFrame.Base
 {
     /// <summary>
-    /// A number within Minimum and Maximum; a value outside them throws.
+    /// A number within Minimum and Maximum.
     /// </summary>
     [Serializable]
-    public class VFValue : VFParameter<double>
+    public class VFValue : VFBoundedParameter<double>
     {
         public VFValue(string name, double value, double minimum, double maximum, string description = null)
-            : base(name, value, description)
+            : base(name, value, minimum, maximum, description)
         {
-            Minimum = minimum;
-            Maximum = maximum;
         }
 
-        public double Minimum { get; }
-
-        public double Maximum { get; }
-
-        public override double Value
-        {
-            get => base.Value;
-            set
-            {
-                if (value < Minimum || value > Maximum)
-                {
-                    throw new ArgumentOutOfRangeException(Name, value, $"{Name} must lie between {Minimum} and {Maximum}.");
-                }
-                base.Value = value;
-            }
-        }
-
+        /// <summary>
+        /// The value as shown to the user, in the invariant culture.
+        /// </summary>
         public string ToFormattedNumberString()
         {
-            return Value.ToString("G", CultureInfo.InvariantCulture);
-        }
-
-        public override string ToString()
-        {
-            return ToFormattedNumberString();
+            return ToString();
         }
     }
 }
