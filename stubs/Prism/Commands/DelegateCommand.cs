@@ -1,6 +1,5 @@
 // Stand-in for Prism (not served here): only what this project calls.
 using System;
-using System.Threading;
 using System.Windows.Input;
 
 namespace Prism.Commands
@@ -10,7 +9,6 @@ namespace Prism.Commands
     {
         private readonly Action m_Execute;
         private readonly Func<bool> m_CanExecute;
-        private readonly SynchronizationContext m_Context = SynchronizationContext.Current;
 
         public DelegateCommand(Action execute)
             : this(execute, () => true)
@@ -23,7 +21,8 @@ namespace Prism.Commands
             m_CanExecute = canExecute ?? throw new ArgumentNullException(nameof(canExecute));
         }
 
-        public event EventHandler CanExecuteChanged;
+        /// <summary>Never raised: no caller changes whether a command can execute.</summary>
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
         public void Execute()
         {
@@ -33,15 +32,6 @@ namespace Prism.Commands
         public bool CanExecute()
         {
             return m_CanExecute();
-        }
-
-        /// <summary>Raises CanExecuteChanged, on the thread that created the command when it had a SynchronizationContext.</summary>
-        public void RaiseCanExecuteChanged()
-        {
-            if (m_Context != null && m_Context != SynchronizationContext.Current)
-                m_Context.Post(_ => CanExecuteChanged?.Invoke(this, EventArgs.Empty), null);
-            else
-                CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void ICommand.Execute(object parameter)

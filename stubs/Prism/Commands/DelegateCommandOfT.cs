@@ -1,6 +1,5 @@
 // Stand-in for Prism (not served here): only what this project calls.
 using System;
-using System.Threading;
 using System.Windows.Input;
 
 namespace Prism.Commands
@@ -13,7 +12,6 @@ namespace Prism.Commands
     {
         private readonly Action<T> m_Execute;
         private readonly Func<T, bool> m_CanExecute;
-        private readonly SynchronizationContext m_Context = SynchronizationContext.Current;
 
         public DelegateCommand(Action<T> execute)
             : this(execute, _ => true)
@@ -26,7 +24,8 @@ namespace Prism.Commands
             m_CanExecute = canExecute ?? throw new ArgumentNullException(nameof(canExecute));
         }
 
-        public event EventHandler CanExecuteChanged;
+        /// <summary>Never raised: no caller changes whether a command can execute.</summary>
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
         public void Execute(T parameter)
         {
@@ -36,15 +35,6 @@ namespace Prism.Commands
         public bool CanExecute(T parameter)
         {
             return m_CanExecute(parameter);
-        }
-
-        /// <summary>Raises CanExecuteChanged, on the thread that created the command when it had a SynchronizationContext.</summary>
-        public void RaiseCanExecuteChanged()
-        {
-            if (m_Context != null && m_Context != SynchronizationContext.Current)
-                m_Context.Post(_ => CanExecuteChanged?.Invoke(this, EventArgs.Empty), null);
-            else
-                CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void ICommand.Execute(object parameter)
