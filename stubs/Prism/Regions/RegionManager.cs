@@ -12,8 +12,8 @@ namespace Prism.Regions
     /// Regions are ContentControls named with the attached property RegionName (kept in a static
     /// registry). Navigating resolves the view registered for navigation under the source name
     /// (see IContainerRegistry.RegisterForNavigation) and makes it the host's Content.
-    /// A view whose view or DataContext is IRegionMemberLifetime with KeepAlive true is kept and
-    /// reused for later navigations to the same source, unless INavigationAware.IsNavigationTarget says false.
+    /// A view is kept and reused for later navigations to the same source, unless its view or
+    /// DataContext is IRegionMemberLifetime with KeepAlive false, or INavigationAware.IsNavigationTarget says false.
     /// </summary>
     public class RegionManager : IRegionManager
     {
@@ -103,7 +103,7 @@ namespace Prism.Regions
             if (view == null)
             {
                 view = CreateView(context.Source);
-                if (NavigationParts<IRegionMemberLifetime>(view).Any(lifetime => lifetime.KeepAlive))
+                if (NavigationParts<IRegionMemberLifetime>(view).All(lifetime => lifetime.KeepAlive))
                     keptViews.Add(new KeyValuePair<string, object>(context.Source, view));
             }
 
