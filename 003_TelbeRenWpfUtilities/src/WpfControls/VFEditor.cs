@@ -35,7 +35,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         public ObservableCollection<IVFCommand> ContextMenuCommands { get; } = new ObservableCollection<IVFCommand>();
         public string Name { get; set; }
         private string m_Text = "";
-        public string Text { get { return m_Text; } set { SetProperty(ref m_Text, value); } }
+        public string Text { get { return m_Text; } set { SearchSupport.WholeText = value; SetProperty(ref m_Text, value); } }
         /// <summary>
         /// Placeholder shown until something assigns the processed result.
         /// </summary>
@@ -55,7 +55,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         private double m_HorizontalPixelsShift;
         public double HorizontalPixelsShift { get { return m_HorizontalPixelsShift; } set { SetProperty(ref m_HorizontalPixelsShift, value); } }
 
-        private IVFSearchSupport m_SearchSupport;
+        private IVFSearchSupport m_SearchSupport = new SearchSupport();
         public IVFSearchSupport SearchSupport { get { return m_SearchSupport; } set { SetProperty(ref m_SearchSupport, value); } }
 
         /// <summary>

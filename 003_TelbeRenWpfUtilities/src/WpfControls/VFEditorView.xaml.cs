@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Shapes;
+using TelbeRen.ValiFrame.Base.VFParameter.Interfaces;
 using TelbeRen.WpfUtilities.Converters;
 
 namespace TelbeRen.WpfUtilities.WpfControls
@@ -106,6 +108,21 @@ namespace TelbeRen.WpfUtilities.WpfControls
             // while expanded.
             LastRow.MaxHeight = double.PositiveInfinity;
             LastRow.Height = new GridLength(50, GridUnitType.Star);
+        }
+
+        /// <summary>
+        /// Hands the selection on to the editor, which cannot bind it, and shows the caret's line and column
+        /// </summary>
+        private void MainText_SelectionChanged(object sender, RoutedEventArgs e)
+        {
+            if (DataContext is IVFEditor editor)
+            {
+                editor.SelectionStart = MainText.SelectionStart;
+                editor.SelectedText = MainText.SelectedText;
+            }
+            string beforeCaret = MainText.Text.Substring(0, MainText.CaretIndex);
+            int lineStart = beforeCaret.LastIndexOf('\n') + 1;
+            CoordinatesLabel.Text = $"Ln {beforeCaret.Count(c => c == '\n') + 1}, Col {beforeCaret.Length - lineStart + 1}";
         }
 
         private void MainText_KeyDown(object sender, KeyEventArgs e)

@@ -67,6 +67,9 @@ namespace TelbeRen.WpfUtilities.WpfControls
             SaveCommand = new VFCommand("Save", m_DelegateSave);
             m_DelegateSaveAs = new DelegateCommand(SaveAsAction);
             SaveAsCommand = new VFCommand("Save as", m_DelegateSaveAs);
+            ContextMenuCommands.Add(LoadCommand);
+            ContextMenuCommands.Add(SaveCommand);
+            ContextMenuCommands.Add(SaveAsCommand);
             UpdateTextFromFile();
         }
 

@@ -31,5 +31,18 @@ namespace TelbeRen.Tests.WpfUtilities
             Assert.Equal("set FREQ 10", editor.Text);
             Assert.Equal("FREQ", editor.SelectedText);
         }
+
+        [Fact]
+        public void SearchSupportFindsTheMatchesInTheText()
+        {
+            var editor = new VFEditor { Text = "set freq 10\nFREQ?" };
+            var search = (SearchSupport)editor.SearchSupport;
+
+            search.SearchString = "freq";
+
+            Assert.Equal(2, search.ResultsCount);
+            Assert.Equal(1, search.Next());
+            Assert.Equal(4, search.CursorPosition);
+        }
     }
 }
