@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -22,10 +23,19 @@ namespace TelbeRen.WpfUtilities.Wpf.Behaviours
             obj.SetValue(IsEnabledProperty, value);
         }
 
+        // The handler that IsEnabled true subscribed, kept so that IsEnabled false can remove it.
+        private static readonly DependencyProperty HandlerProperty =
+            DependencyProperty.RegisterAttached("Handler", typeof(EventHandler), typeof(ScrollToNewItemBehavior));
+
         private static void OnIsEnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             DataGrid gridView = d as DataGrid;
-            gridView.Items.CurrentChanged += (s, args) => {
+            if (!(bool)e.NewValue)
+            {
+                gridView.Items.CurrentChanged -= (EventHandler)gridView.GetValue(HandlerProperty);
+                return;
+            }
+            EventHandler handler = (s, args) => {
                 if (!gridView.Items.IsEmpty)
                 {
                     // Scrolls to the last item, not the new current one. The IsEmpty check keeps
@@ -33,6 +43,8 @@ namespace TelbeRen.WpfUtilities.Wpf.Behaviours
                     gridView.ScrollIntoView(gridView.Items[gridView.Items.Count - 1]);
                 }
             };
+            gridView.SetValue(HandlerProperty, handler);
+            gridView.Items.CurrentChanged += handler;
         }
     }
 }
