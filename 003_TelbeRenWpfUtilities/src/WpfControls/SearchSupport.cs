@@ -34,7 +34,14 @@ namespace TelbeRen.WpfUtilities.WpfControls
             get { return m_WholeText; }
             set
             {
-                SetProperty(ref m_WholeText, value);
+                if (SetProperty(ref m_WholeText, value))
+                {
+                    // A new text is searched again for the same string, so the matches and their
+                    // count fit it.
+                    string searchString = m_SearchString;
+                    m_SearchString = null;
+                    SearchString = searchString;
+                }
             }
         }
 
@@ -198,8 +205,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         /// <summary>
-        /// Read only by Search, which runs when SearchString changes. Changing this option does not
-        /// refresh results already found.
+        /// Read only by Search, which runs when SearchString or WholeText changes. Changing this
+        /// option does not refresh results already found.
         /// </summary>
         public bool IgnoreCase
         {

@@ -37,6 +37,20 @@ namespace TelbeRen.Tests.WpfUtilities
         }
 
         [Fact]
+        public void ANewTextIsSearchedAgainForTheSameString()
+        {
+            var search = new SearchSupport { WholeText = "ab" };
+            search.SearchString = "ab";
+            search.Next();
+
+            search.WholeText = "x ab ab";
+
+            Assert.Equal(2, search.ResultsCount);
+            Assert.Equal(1, search.Next());
+            Assert.Equal(2, search.CursorPosition);
+        }
+
+        [Fact]
         public void AnInvalidExpressionLogsAWarningAndFindsNothing()
         {
             var search = new SearchSupport { WholeText = "a(b", UseRegex = true };
