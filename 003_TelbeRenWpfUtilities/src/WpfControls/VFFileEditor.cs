@@ -274,8 +274,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
             {
                 using (StreamWriter sw = new StreamWriter(fileName == Path.GetFileName(fileName) ? Path.Combine(DefaultDirectory, fileName) : fileName, false))
                 {
-                    // WriteLine appends a newline, so each save adds a line ending after the text.
-                    sw.WriteLine(Text);
+                    sw.Write(Text);
                 }
                 // The flag is cleared only after a successful write; on failure the changes stay
                 // marked.
@@ -305,7 +304,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
             }
             catch(Exception e)
             {
-                // A read failure leaves the text and the changed flag as they were.
+                // A read failure leaves the text and the changed flag as they were, and is logged.
+                Log.Warning($"The file \"{FilePath}\" could not be loaded!", e);
                 LoadExceptionAction?.Invoke(e);
             }
         }

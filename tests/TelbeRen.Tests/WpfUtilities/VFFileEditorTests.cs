@@ -31,7 +31,7 @@ namespace TelbeRen.Tests.WpfUtilities
 
             editor.SaveCommand.Command.Execute(null);
 
-            Assert.Equal("edited twice" + Environment.NewLine, File.ReadAllText(Path.Combine(m_Folder, "script.txt")));
+            Assert.Equal("edited twice", File.ReadAllText(Path.Combine(m_Folder, "script.txt")));
             Assert.Equal("script.txt", editor.FileName);
             Assert.False(editor.IsTextChanged);
         }
