@@ -37,7 +37,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
         void InitializeControl()
         {
-            Textbox.Text = VFFilePath.Value;
+            Textbox.Text = VFFilePath?.Value;
         }
 
         /// <summary>

@@ -37,8 +37,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
         void InitializeControl()
         {
             // Seeds the dialog with the current value so browsing starts there.
-            openFolderDialog.SelectedPath = VFFolderPath.Value;
-            Textbox.Text = VFFolderPath.Value;
+            openFolderDialog.SelectedPath = VFFolderPath?.Value;
+            Textbox.Text = VFFolderPath?.Value;
         }
 
         void VFFilePickControl_MouseDoubleClick(object sender, MouseButtonEventArgs e)
