@@ -11,16 +11,16 @@ namespace TelbeRen.WpfUtilities.WpfControls
     public partial class VFStringTextBox : UserControl
     {
         /// <summary>
-        /// The default is a placeholder parameter, so the getter returns a usable object even when
-        /// nothing is bound.
+        /// Each control sets its own placeholder parameter, so the getter returns a usable object even
+        /// when nothing is bound.
         /// </summary>
-        public static readonly DependencyProperty VFStringProperty = DependencyProperty.Register("VFString", typeof(object), typeof(VFStringTextBox), new PropertyMetadata(new VFString("ErrorString", "ErrorString"), OnVFStringChanged));
+        public static readonly DependencyProperty VFStringProperty = DependencyProperty.Register("VFString", typeof(object), typeof(VFStringTextBox), new PropertyMetadata(null, OnVFStringChanged));
         public static readonly DependencyProperty IndicateValueAppliedProperty = DependencyProperty.Register("IndicateValueApplied", typeof(bool), typeof(VFStringTextBox), new PropertyMetadata(true));
 
 
         public IVFParameter VFString
         {
-            get { return (VFString)GetValue(VFStringProperty); }
+            get { return (IVFParameter)GetValue(VFStringProperty); }
             set { SetValue(VFStringProperty, value); }
         }
 
@@ -45,7 +45,9 @@ namespace TelbeRen.WpfUtilities.WpfControls
         {
             IndicateValueApplied = true;
             InitializeComponent();
-            // The constructor refresh covers the default value, which raises no change callback.
+            // A placeholder of its own, so an edit in an unbound box reaches no other box; a
+            // binding replaces it.
+            SetCurrentValue(VFStringProperty, new VFString("ErrorString", "ErrorString"));
             if (this.VFString != null)
                 UpdateTextbox();
         }
