@@ -37,7 +37,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
                 if (SetProperty(ref m_WholeText, value))
                 {
                     // A new text is searched again for the same string, so the matches and their
-                    // count fit it.
+                    // count fit it; clearing the field first lets the setter see a change.
                     string searchString = m_SearchString;
                     m_SearchString = null;
                     SearchString = searchString;

@@ -46,10 +46,8 @@ namespace TelbeRen.WpfUtilities.WpfControls
             IndicateValueApplied = true;
             InitializeComponent();
             // A placeholder of its own, so an edit in an unbound box reaches no other box; a
-            // binding replaces it.
+            // binding replaces it. The change callback fills the text box.
             SetCurrentValue(VFStringProperty, new VFString("ErrorString", "ErrorString"));
-            if (this.VFString != null)
-                UpdateTextbox();
         }
 
         private void UpdateTextbox()
