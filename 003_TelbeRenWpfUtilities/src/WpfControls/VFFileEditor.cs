@@ -81,11 +81,11 @@ namespace TelbeRen.WpfUtilities.WpfControls
         protected virtual void LoadAction()
         {
             // An empty result means the dialog was cancelled, and nothing changes.
-            string FileName = HelperToolkit.GetFileName<System.Windows.Forms.OpenFileDialog>(DefaultDirectory, Filter);
-            if (!string.IsNullOrEmpty(FileName))
+            string fileName = HelperToolkit.GetFileName<System.Windows.Forms.OpenFileDialog>(DefaultDirectory, Filter);
+            if (!string.IsNullOrEmpty(fileName))
             {
                 // The Value setter reads the file when it exists, so this replaces the text.
-                Value = FileName; //Automatically load content
+                Value = fileName; //Automatically load content
             }
         }
 
@@ -99,13 +99,13 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
         protected virtual void SaveAsAction()
         {
-            string FileName = HelperToolkit.GetFileName<System.Windows.Forms.SaveFileDialog>(DefaultDirectory, Filter);
-            if (!string.IsNullOrEmpty(FileName))
+            string fileName = HelperToolkit.GetFileName<System.Windows.Forms.SaveFileDialog>(DefaultDirectory, Filter);
+            if (!string.IsNullOrEmpty(fileName))
             {
-                WriteFile(FileName);
+                WriteFile(fileName);
                 // The write happens before Value switches, and Value switches only if the new file
                 // now exists; the text is not read back.
-                UpdateBaseValueAndFileName(FileName);
+                UpdateBaseValueAndFileName(fileName);
             }
         }
 
@@ -291,21 +291,21 @@ namespace TelbeRen.WpfUtilities.WpfControls
         private void UpdateTextFromFile()
         {
             //if the actual value is in the form of "valid_input\valid_file_name.ext"
-            string FilePath = (Value == FileName) ? System.IO.Path.Combine(DefaultDirectory, Value) : Value;
+            string filePath = (Value == FileName) ? System.IO.Path.Combine(DefaultDirectory, Value) : Value;
             //otherwise assume that value is special form "valid_input"
             try
             {
-                using (StreamReader sr = new StreamReader(FilePath))
+                using (StreamReader sr = new StreamReader(filePath))
                 {
                     Text = sr.ReadToEnd();
                 }
                 IsTextChanged = false;
-                Log.Internal($"The file \"{FilePath}\" is loaded!");
+                Log.Internal($"The file \"{filePath}\" is loaded!");
             }
             catch(Exception e)
             {
                 // A read failure leaves the text and the changed flag as they were, and is logged.
-                Log.Warning($"The file \"{FilePath}\" could not be loaded!", e);
+                Log.Warning($"The file \"{filePath}\" could not be loaded!", e);
                 LoadExceptionAction?.Invoke(e);
             }
         }

@@ -16,10 +16,10 @@ namespace TelbeRen.WpfUtilities.WpfControls
         protected override void LoadAction()
         {
             // A new file clears the previous output and collapses the output pane.
-            string FileName = HelperToolkit.GetFileName<OpenFileDialog>(DefaultDirectory, Filter);
-            if (!string.IsNullOrEmpty(FileName))
+            string fileName = HelperToolkit.GetFileName<OpenFileDialog>(DefaultDirectory, Filter);
+            if (!string.IsNullOrEmpty(fileName))
             {
-                Value = FileName;
+                Value = fileName;
                 ProcessedText = "";
                 IsExpanded = false;
             }

@@ -55,14 +55,14 @@ namespace TelbeRen.WpfUtilities.WpfControls
         #region Methods
         protected override void LoadAction()
         {
-            string FileName = HelperToolkit.GetFileName<OpenFileDialog>(DefaultDirectory, Filter);
-            if (!string.IsNullOrEmpty(FileName))
+            string fileName = HelperToolkit.GetFileName<OpenFileDialog>(DefaultDirectory, Filter);
+            if (!string.IsNullOrEmpty(fileName))
             {
-                Value = FileName;
-                DefaultDirectory = Path.GetDirectoryName(FileName);
+                Value = fileName;
+                DefaultDirectory = Path.GetDirectoryName(fileName);
                 // The pattern becomes the plain loaded name, so with ExtractFileFromPattern set it
                 // is resolved again.
-                FileNamePattern = this.FileName;
+                FileNamePattern = FileName;
                 ProcessedText = "";
                 IsExpanded = false;
             }
@@ -70,13 +70,13 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
         protected override void SaveAsAction()
         {
-            string FileName = HelperToolkit.GetFileName<SaveFileDialog>(DefaultDirectory, Filter);
-            if (!string.IsNullOrEmpty(FileName))
+            string fileName = HelperToolkit.GetFileName<SaveFileDialog>(DefaultDirectory, Filter);
+            if (!string.IsNullOrEmpty(fileName))
             {
-                WriteFile(FileName);
-                UpdateBaseValueAndFileName(FileName);
+                WriteFile(fileName);
+                UpdateBaseValueAndFileName(fileName);
                 //Notification that the pattern may be changed
-                FileNamePattern = this.FileName;
+                FileNamePattern = FileName;
             }
         }
         #endregion
