@@ -29,7 +29,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
             // Dependency properties still hold their default here, so this normally does nothing;
             // the change callback does the real setup.
-            if ((VFFilePath != null))
+            if (VFFilePath != null)
             {
                 InitializeControl();
             }

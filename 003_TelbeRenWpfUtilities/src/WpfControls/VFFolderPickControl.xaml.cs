@@ -26,10 +26,10 @@ namespace TelbeRen.WpfUtilities.WpfControls
         public VFFolderPickControl()
         {
             InitializeComponent();
-            MouseDoubleClick += VFFilePickControl_MouseDoubleClick;
+            MouseDoubleClick += VFFolderPickControl_MouseDoubleClick;
             IsHitTestVisible = true;
 
-            if ((VFFolderPath != null))
+            if (VFFolderPath != null)
             {
                 InitializeControl();
             }
@@ -41,9 +41,9 @@ namespace TelbeRen.WpfUtilities.WpfControls
             Textbox.Text = VFFolderPath?.Value;
         }
 
-        void VFFilePickControl_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        void VFFolderPickControl_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            ShowFileDialog();
+            ShowFolderDialog();
         }
 
         public VFFolderPath VFFolderPath
@@ -76,10 +76,10 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
         void SelectButton_Click(object sender, RoutedEventArgs e)
         {
-            ShowFileDialog();
+            ShowFolderDialog();
         }
 
-        void ShowFileDialog()
+        void ShowFolderDialog()
         {
             // Only an OK result changes the stored path; cancelling leaves it untouched.
             if (openFolderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)

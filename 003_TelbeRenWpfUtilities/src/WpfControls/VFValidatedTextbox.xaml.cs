@@ -10,17 +10,13 @@ namespace TelbeRen.WpfUtilities.WpfControls
     /// </summary>
     public partial class VFValidatedTextbox : UserControl
     {
-        /// <summary>
-        /// The dependency property is named VFValidatedString while its field is
-        /// VFRegExStringProperty; bindings must use the registered name.
-        /// </summary>
-        public static readonly DependencyProperty VFRegExStringProperty = DependencyProperty.Register("VFValidatedString", typeof(VFValidatedString), typeof(VFValidatedTextbox), new PropertyMetadata(null, OnVFRegexStringChanged));
+        public static readonly DependencyProperty VFValidatedStringProperty = DependencyProperty.Register("VFValidatedString", typeof(VFValidatedString), typeof(VFValidatedTextbox), new PropertyMetadata(null, OnVFValidatedStringChanged));
         public static readonly DependencyProperty IndicateValueAppliedProperty = DependencyProperty.Register("IndicateValueApplied", typeof(bool), typeof(VFValidatedTextbox), new PropertyMetadata(true));
 
         public VFValidatedString VFValidatedString
         {
-            get { return (VFValidatedString)GetValue(VFRegExStringProperty); }
-            set { SetValue(VFRegExStringProperty, value); }
+            get { return (VFValidatedString)GetValue(VFValidatedStringProperty); }
+            set { SetValue(VFValidatedStringProperty, value); }
         }
 
         public bool IndicateValueApplied
@@ -33,7 +29,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         /// Changing the bound parameter copies its current text into the box; a null parameter
         /// leaves the text as it was.
         /// </summary>
-        private static void OnVFRegexStringChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnVFValidatedStringChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if ((d is VFValidatedTextbox vfValidatedTextbox) && (vfValidatedTextbox.VFValidatedString != null))
             {
