@@ -103,22 +103,20 @@ namespace TelbeRen.WpfUtilities.WpfControls
 
             if (linearToQuiteLogConverter == null) return;
 
-            // Despite their names, maxValue holds the smaller absolute limit and minValue the
-            // larger.
-            var maxValue = Math.Min(Math.Abs(VFUpDownControl?.Minimum ?? 0), Math.Abs(VFUpDownControl?.Maximum ?? 0));
-            var minValue = Math.Max(Math.Abs(VFUpDownControl?.Minimum ?? 0), Math.Abs(VFUpDownControl?.Maximum ?? 0));
+            var smallerLimit = Math.Min(Math.Abs(VFUpDownControl?.Minimum ?? 0), Math.Abs(VFUpDownControl?.Maximum ?? 0));
+            var largerLimit = Math.Max(Math.Abs(VFUpDownControl?.Minimum ?? 0), Math.Abs(VFUpDownControl?.Maximum ?? 0));
 
             // A zero limit gives no usable ratio, so the slider stays linear.
-            if (maxValue <= 0) return;
+            if (smallerLimit <= 0) return;
 
             //It doesnt make sense to apply logarithmic scaling in case that 
             //values vary close to each other. so we check for big range here
-            linearToQuiteLogConverter.ActivateQuiteLog = -Math.Log10((maxValue / minValue)) > 3;
+            linearToQuiteLogConverter.ActivateQuiteLog = -Math.Log10(smallerLimit / largerLimit) > 3;
 
             if (!linearToQuiteLogConverter.ActivateQuiteLog) return;
 
             // Scaling is the rounded decade of the smaller limit, e.g. 0.001 gives -3.
-            linearToQuiteLogConverter.Scaling = (int)Math.Round(Math.Log10(maxValue));
+            linearToQuiteLogConverter.Scaling = (int)Math.Round(Math.Log10(smallerLimit));
             // Slider limits and position are moved into the converted scale so they match the
             // converted Value binding.
             VFSlider.Minimum = linearToQuiteLogConverter.ConvertToQuiteLog(VFUpDownControl?.Minimum ?? 0);
