@@ -13,7 +13,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
     /// state across page changes.
     /// </summary>
     public class ConnectionSetupViewModel : FrameGeneratorViewModelBase, IRegionMemberLifetime, INavigationAware {
-        private readonly IEventAggregator _eventAggregrator;
+        private readonly IEventAggregator _eventAggregator;
 
         private readonly IRegionManager _regionManager;
 
@@ -102,7 +102,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
         private void ExecuteConnectCommand() {
             // Only publishes the request; settings stay editable until ConnectionCompleteEvent
             // arrives.
-            _eventAggregrator.GetEvent<StartConnectionEvent>().Publish();
+            _eventAggregator.GetEvent<StartConnectionEvent>().Publish();
         }
 
 
@@ -116,13 +116,13 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
         private void ExecuteDisconnectCommand() {
             // Settings are unlocked right after publishing, without waiting for the disconnect to
             // finish.
-            _eventAggregrator.GetEvent<DisconnectConnectionEvent>().Publish();
+            _eventAggregator.GetEvent<DisconnectConnectionEvent>().Publish();
             CanModifyConnectionSettings = true;
         }
 
 
         public ConnectionSetupViewModel(IEventAggregator ea, IRegionManager rm, IApplicationCommands ac) {
-            _eventAggregrator = ea;
+            _eventAggregator = ea;
             _regionManager = rm;
             _applicationCommands = ac;
             CanModifyConnectionSettings = true;
@@ -130,9 +130,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
 
             // Locks the settings once a connection completes; the subscription lasts as long as
             // the kept-alive view model.
-            _eventAggregrator.GetEvent<ConnectionCompleteEvent>().Subscribe((ConnectionCompleteEventArgs) => {
+            _eventAggregator.GetEvent<ConnectionCompleteEvent>().Subscribe(succeeded => {
                 CanModifyConnectionSettings = false;
-                return;
             });
         }
     }
