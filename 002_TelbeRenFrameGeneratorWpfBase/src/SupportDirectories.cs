@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Windows = System.Windows;
 using TelbeRen.ValiFrame.Base;
 
 namespace TelbeRen.FrameGeneratorWpfBase
@@ -19,13 +18,13 @@ namespace TelbeRen.FrameGeneratorWpfBase
         {
             get
             {
-                var setttingsPath = VFDirectories.Settings(ProgramInformation.Standard);
+                var settingsPath = VFDirectories.Settings(ProgramInformation.Standard);
 
-                if (!Directory.Exists(setttingsPath))
+                if (!Directory.Exists(settingsPath))
                 {
-                    Directory.CreateDirectory(setttingsPath);
+                    Directory.CreateDirectory(settingsPath);
                 }
-                return setttingsPath;
+                return settingsPath;
             }
         }
 

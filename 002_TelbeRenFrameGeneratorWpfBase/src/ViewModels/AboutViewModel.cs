@@ -46,17 +46,17 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
         private void ExecuteViewChangelogCommand() {
             // The changelog is looked up in the program files folder as
             // "<Standard>_changelog.txt", e.g. Standard "X" gives X_changelog.txt.
-            var ClFile = Path.Combine(VFDirectories.ProgramFiles(ProgramInformation.Standard), ProgramInformation.Standard + "_changelog.txt");
+            var changelogFile = Path.Combine(VFDirectories.ProgramFiles(ProgramInformation.Standard), ProgramInformation.Standard + "_changelog.txt");
             // A missing file gets its own message instead of reaching Process.Start.
-            if(File.Exists(ClFile)) {
+            if(File.Exists(changelogFile)) {
                 try {
                     // Opens the text file with whatever program the shell links to its extension.
-                    Process.Start(ClFile);
+                    Process.Start(changelogFile);
                 } catch(Exception e) {
-                    Services.UserInteraction.ShowMessage("Error while trying to open changelog file '" + ClFile + "'." + Environment.NewLine + Environment.NewLine + "Details: " + e,"Changelog File Open Error");
+                    Services.UserInteraction.ShowMessage("Error while trying to open changelog file '" + changelogFile + "'." + Environment.NewLine + Environment.NewLine + "Details: " + e,"Changelog File Open Error");
                 }
             } else {
-                Services.UserInteraction.ShowMessage("Could not find changelog file '" + ClFile + "'.","Changelog File Open Error");
+                Services.UserInteraction.ShowMessage("Could not find changelog file '" + changelogFile + "'.","Changelog File Open Error");
             }
         }
 
@@ -69,13 +69,13 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
 
         private void ExecuteCopyToClipboardCommand() {
             // Payload is the licence summary, a blank line, then the local time it was copied.
-            var Payload = "License Information:" + Environment.NewLine + LicenseSummary + Environment.NewLine +
+            var payload = "License Information:" + Environment.NewLine + LicenseSummary + Environment.NewLine +
                 Environment.NewLine + "Report created " + DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString() + Environment.NewLine;
 
             try {
                 // The clipboard can be held by another process, so a failure is shown to the user
                 // instead of thrown.
-                System.Windows.Clipboard.SetText(Payload,System.Windows.TextDataFormat.Text);
+                System.Windows.Clipboard.SetText(payload,System.Windows.TextDataFormat.Text);
             } catch(Exception e) {
                 Services.UserInteraction.ShowMessage("Cannot copy license information to clipboard. Details:" + e.Message,"Error");
             }
@@ -109,9 +109,8 @@ namespace TelbeRen.FrameGeneratorWpfBase.ViewModels {
         }
 
         private void UpdateVersionInfo() {
-            var FeatManager = VFFeatureManager.Instance;
             // One summary entry per line.
-            LicenseSummary = string.Join(Environment.NewLine, FeatManager.GetSummary());
+            LicenseSummary = string.Join(Environment.NewLine, VFFeatureManager.Instance.GetSummary());
             SetValiFrameVersion();
         }
 
