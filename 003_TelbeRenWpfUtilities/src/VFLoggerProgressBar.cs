@@ -17,7 +17,7 @@ namespace TelbeRen.WpfUtilities
         {
             m_ProgressBarViewModel = progressBarViewModel;
             m_WorstCaseSeverity = VFLogSeverityE.Info;
-            VFLogger.NewLogEntryInsert += new EventHandler<VFLogEntryEventArgs>(VFLogger_NewLogEntryInsert);
+            VFLogger.NewLogEntryInsert += VFLogger_NewLogEntryInsert;
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
         /// </summary>
         private void Window_LocationChanged(object sender, EventArgs e)
         {
-            //force位置refresh
+            //force position refresh
             var popups = HelperToolkit.GetOpenPopups();
             foreach (System.Windows.Controls.Primitives.Popup p in popups)
             {

@@ -42,7 +42,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
             Children.Clear();
             ColumnDefinitions.Clear();
 
-            int ColumnNumber = 0;
+            int columnNumber = 0;
 
             // Source and selector are resolved once and then kept, so a later DataContext or
             // resource change is not picked up here.
@@ -68,9 +68,9 @@ namespace TelbeRen.WpfUtilities.WpfControls
                         contentControl.Content = item.Item1;
                         contentControl.ContentTemplate = ItemTemplateSelector.SelectTemplate(item.Item1, null);
                         Children.Add(contentControl);
-                        SetColumn(contentControl, ColumnNumber);
+                        SetColumn(contentControl, columnNumber);
                     }
-                    ColumnNumber++;
+                    columnNumber++;
                 }
             }
         }

@@ -100,7 +100,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         public static readonly DependencyProperty ColumnsRulesProperty =
-            DependencyProperty.Register($"ColumnsRules", typeof(ObservableCollection<ColumnBindingValidationAndConverter>), typeof(RulableDataGrid), new PropertyMetadata(ColumnsRulesPropertyChanged));
+            DependencyProperty.Register("ColumnsRules", typeof(ObservableCollection<ColumnBindingValidationAndConverter>), typeof(RulableDataGrid), new PropertyMetadata(ColumnsRulesPropertyChanged));
 
         private static void ColumnsRulesPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
