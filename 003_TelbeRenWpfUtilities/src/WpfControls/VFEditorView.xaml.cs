@@ -42,7 +42,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         /// <summary>
-        /// Create default Multi-Bindiing with either Height or Width
+        /// Create default Multi-Binding with either Height or Width
         /// </summary>
         /// <param name="mode">True for Height, false for width</param>
         /// <returns></returns>
@@ -98,7 +98,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         /// <summary>
-        /// Show bottom raw
+        /// Show bottom row
         /// </summary>
         private void CollapseExpand_Checked(object sender, RoutedEventArgs e)
         {

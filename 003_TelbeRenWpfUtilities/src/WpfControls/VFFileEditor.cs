@@ -110,7 +110,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         /// <summary>
-        /// Overriden version of base property to update content of text field only after right condition (file exists)
+        /// Overridden version of base property to update content of text field only after right condition (file exists)
         /// </summary>
         public override string Value
         {
@@ -227,12 +227,12 @@ namespace TelbeRen.WpfUtilities.WpfControls
         public Action<Exception> WriteExceptionAction { get; set; }
 
         /// <summary>
-        /// Action called in loading file operation, wjemn the exception appears
+        /// Action called in loading file operation, when the exception appears
         /// </summary>
         public Action<Exception> LoadExceptionAction { get; set; }
 
         /// <summary>
-        /// Store the number of height pixels taht need to be added to the Editor content View size in the Binding purpose
+        /// Store the number of height pixels that need to be added to the Editor content View size in the Binding purpose
         /// </summary>
         public double VerticalPixelsShift
         {
@@ -245,7 +245,7 @@ namespace TelbeRen.WpfUtilities.WpfControls
         }
 
         /// <summary>
-        /// Store the number of width pixels taht need to be added to the Editor content View size in the Binding purpose
+        /// Store the number of width pixels that need to be added to the Editor content View size in the Binding purpose
         /// </summary>
         public double HorizontalPixelsShift
         {
