@@ -11,7 +11,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Avalon
         /// The docking host used here shows every pane as a tab and opens no floating windows, so
         /// there is nothing to detach.
         /// </summary>
-        public static void AddDeattachingProperty(DockingManager dockingManager)
+        public static void AddDetachingProperty(DockingManager dockingManager)
         {
         }
     }

@@ -76,7 +76,7 @@ namespace TelbeRen.FrameGeneratorWpfBase.Views
             // the publisher reads it back.
             LoadLayoutEvent.Instance.Subscribe(OnLoadLayout);
             SynchronousEvent<SaveLayoutEventArgs>.Instance.Subscribe(OnSaveLayout);
-            AvalonDockFloatingManager.AddDeattachingProperty(this.MainDock);
+            AvalonDockFloatingManager.AddDetachingProperty(this.MainDock);
         }
 
         private void OnSaveLayout(SaveLayoutEventArgs param)
